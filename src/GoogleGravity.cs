@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Values match Android's android.view.Gravity flags, so they combine with bitwise OR.
+/// </summary>
+public class GoogleGravity : MonoBehaviour
+{
+	public const int BOTTOM = 80;
+	public const int CENTER = 17;
+	public const int RIGHT = 5;
+	public const int LEFT = 3;
+	public const int TOP = 48;
+}

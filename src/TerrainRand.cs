@@ -1,0 +1,14 @@
+using UnityEngine;
+/// <summary>
+/// ExecuteInEditMode makes Unity run this script's callbacks in the editor, not only in play mode.
+/// </summary>
+[ExecuteInEditMode]
+public class TerrainRand : MonoBehaviour {
+ 
+    public GameObject prefab;
+    public int count = 1000;
+    public float randomRotationX = 0;
+    public float randomRotationY = 0;
+    public float randomRotationZ = 0;
+ 
+}
