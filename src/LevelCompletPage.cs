@@ -30,6 +30,7 @@ public class LevelCompletPage : MonoBehaviour
 	void Start ()
 	{
 		lvlposs = 0f;
+		GameManager.Instance.currentState = PageState.LEVEL_COMPLETE;
 		// Text sizes scale with screen width; a 1280 px wide screen gives 42 px score text and 36
 		// px coin text.
 		lvlScoreTxt.fontSize = Screen.width / 30;

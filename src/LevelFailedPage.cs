@@ -34,6 +34,7 @@ public class LevelFailedPage : MonoBehaviour {
 	void Start () 
 	{
 		lvlposs = 0f;		
+		GameManager.Instance.currentState = PageState.LEVEL_FAIL;
 		
 		upupposs = GameObject.Find("pageupupposs");
 		upmainposs = GameObject.Find ("pageupmainposs");

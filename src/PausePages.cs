@@ -206,7 +206,7 @@ public class PausePages : MonoBehaviour {
 				Invoke("disable_collectallstar_help",4f);
 				frotate_tilt = true;		
 			}	
-			if (collect_all_stars.guiTexture.GetScreenRect().Contains(position) && !fcollect_all_star && flight_rotate_tilt)
+			if (collect_all_stars.guiTexture.GetScreenRect().Contains(position) && !fcollect_all_star && frotate_tilt)
 			{
 				fcollect_all_star = true;
 				collect_all_stars.guiTexture.enabled=false;
