@@ -40,8 +40,8 @@ public static class Host
 		case "load":
 			// As the menu's level choice would, "levelN" names the current level; as the editor's
 			// play button would, the game starts with time running.
-			int level;
-			if (w[1].StartsWith("level") && int.TryParse(w[1].Substring(5), out level))
+			int level = Scenes.LevelNumber(w[1]);
+			if (level >= 0)
 				MenuPage.currentLevel = level;
 			Time.timeScale = 1f;
 			Open(w[1]);

@@ -18,7 +18,6 @@ public static class Scenes
 	/// </summary>
 	public static bool Build(string name)
 	{
-		int level;
 		switch (name)
 		{
 		case "Demo":
@@ -37,12 +36,21 @@ public static class Scenes
 			ResultPage(name == "LevelComplete");
 			break;
 		default:
-			if (!name.StartsWith("level") || !int.TryParse(name.Substring(5), out level))
+			if (LevelNumber(name) < 0)
 				return false;
 			Level();
 			break;
 		}
 		return true;
+	}
+
+	/// <summary>
+	/// N for a scene named "levelN", else -1.
+	/// </summary>
+	public static int LevelNumber(string name)
+	{
+		int level;
+		return name.StartsWith("level") && int.TryParse(name.Substring(5), out level) ? level : -1;
 	}
 
 	static GameObject Obj(string name, GameObject parent = null, float x = 0f, float y = 0f)
