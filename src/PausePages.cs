@@ -34,8 +34,7 @@ public class PausePages : MonoBehaviour {
 	public bool fcollect_all_star;
 	private bool lvlhelp;
 	/// <summary>
-	/// This is 1 while the pause menu was opened by its button, otherwise 0. The close button acts
-	/// only at 1.
+	/// This is 1 while the pause menu is open, otherwise 0. The close button acts only at 1.
 	/// </summary>
 	public int pauseval;
 	public Camera cam;
@@ -112,9 +111,11 @@ public class PausePages : MonoBehaviour {
 			case PageState.PAUSED:
 				print("UnPaused");
 				Time.timeScale=1;
+				StopCoroutine("forpause");
 				pauseup.GetComponent<ButtonAnims>().ReverseAll();
 				pausedown.GetComponent<ButtonAnims>().ReverseAll();
 				GameManager.Instance.currentState = PageState.INGAME;
+				pauseval=0;
 				break;
 			case PageState.INGAME:
 				pauseup.GetComponent<ButtonAnims>().CallAllAnims();
@@ -122,6 +123,7 @@ public class PausePages : MonoBehaviour {
 				StartCoroutine("forpause");
 				print("Paused");
 				GameManager.Instance.currentState = PageState.PAUSED;
+				pauseval=1;
 				break;
 			default:
 				break;
@@ -177,6 +179,7 @@ public class PausePages : MonoBehaviour {
 				pauseup.GetComponent<ButtonAnims>().ReverseAll();
 				pausedown.GetComponent<ButtonAnims>().ReverseAll();
 				Time.timeScale=1;
+				StopCoroutine("forpause");
 				pauseval=0;
 			}
 		}

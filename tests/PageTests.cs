@@ -29,13 +29,19 @@ public class PageTests
 		Assert.Equal(1f, Time.timeScale);
 		Run("wait 0.2");
 		Assert.Equal(0f, Time.timeScale);
-		// The close button acts only on a pause made by the pause button.
-		Run("click 580 570");
-		Assert.Equal(PageState.PAUSED, GameManager.Instance.currentState);
-		Run("key Escape", "wait 1.1");
+		// The close button also closes a pause made with Escape.
+		Run("click 580 570", "wait 1.1");
 		Assert.Equal(PageState.INGAME, GameManager.Instance.currentState);
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(1.2f, Y("CloseBtn"), 3);
+		// A pause closed within its 2 s doesn't freeze the game later; after Escape's resume the
+		// pause button works.
+		Run("key Escape", "wait 1", "key Escape", "wait 1.5");
+		Assert.Equal(1f, Time.timeScale);
+		Run("click 1160 690", "wait 1");
+		Assert.Equal(PageState.PAUSED, GameManager.Instance.currentState);
+		Run("click 580 570", "wait 1.5");
+		Assert.Equal(1f, Time.timeScale);
 
 		Run("click 1160 690", "wait 2.1");
 		Assert.Equal(PageState.PAUSED, GameManager.Instance.currentState);
