@@ -98,7 +98,6 @@ public class LevelCompletPage : MonoBehaviour
 				MenuPage.lvlcoins_collect = 0;
 			}
 		}
-		Ray ray = cam.ScreenPointToRay (Input.mousePosition);
 		if (Input.GetMouseButtonUp (0)) {
 			ButtonsFuntionality (Input.mousePosition);
 		}

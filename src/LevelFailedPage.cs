@@ -101,9 +101,6 @@ public class LevelFailedPage : MonoBehaviour {
 			}
 		}
 		
-		Ray ray = cam.ScreenPointToRay(Input.mousePosition);
-		RaycastHit hit;
-		
 		if(Input.GetMouseButtonUp(0))
 		{
 			ButtonsFuntionality(Input.mousePosition);

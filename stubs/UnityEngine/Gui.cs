@@ -61,26 +61,12 @@ namespace UnityEngine
 		}
 	}
 
-	public struct Ray
-	{
-		public Vector3 origin, direction;
-	}
-
-	public struct RaycastHit
-	{
-	}
-
 	public class Camera : Behaviour
 	{
 		/// <summary>
 		/// The scene's first camera.
 		/// </summary>
 		public static Camera main { get { return (Camera)FindObjectOfType(typeof(Camera)); } }
-
-		public Ray ScreenPointToRay(Vector3 position)
-		{
-			return new Ray { origin = transform.position, direction = transform.rotation * Vector3.forward };
-		}
 	}
 
 	public class Light : Behaviour
